@@ -1,0 +1,7 @@
+namespace kkm.plugin.Abstract
+{
+	public interface ISetupController
+	{
+		void ShowView();
+	}
+}
