@@ -1,4 +1,4 @@
-using zalnero.interfaces.logger;
+using ia.interfaces.logger;
 
 namespace zalnero.logger
 {
