@@ -8,7 +8,7 @@ namespace kkm.plugin.Abstract
 	/// existing COM clients keep binding.
 	/// </summary>
 	[ComVisible(true)]
-	[ComInterfaceType(ComInterfaceType.InterfaceIsDual)]
+	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
 	[Guid("A789C51F-1E9F-4BE6-A97F-95DF3B9167BE")]
 	public interface IKkmState
 	{

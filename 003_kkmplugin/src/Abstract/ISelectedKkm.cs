@@ -6,7 +6,7 @@ namespace kkm.plugin.Abstract
 	/// Result of device selection passed to Init; the Guid must stay fixed for COM clients.
 	/// </summary>
 	[ComVisible(true)]
-	[ComInterfaceType(ComInterfaceType.InterfaceIsDual)]
+	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
 	[Guid("A59EDE02-37EE-41A4-BBF5-2256644C26E7")]
 	public interface ISelectedKkm
 	{

@@ -15,10 +15,8 @@ namespace kkm.plugin.Abstract
 
 			// Odd leftover space goes to the right: width 10, line 3 gives left 3 and right 4.
 			int left = (len - line.Length) / 2;
-			int right = left;
+			int right = len - line.Length - left;
 
-			// Never true because left is rounded down, so right always equals left.
-			if (left * 2 + line.Length > len) right--;
 			string result = "".PadRight(left, paddingChar) + line + "".PadRight(right, paddingChar);
 
 			return result;

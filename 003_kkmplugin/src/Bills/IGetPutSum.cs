@@ -7,7 +7,7 @@ namespace kkm.plugin.Bills
 	/// Cash in or out document; the same shape is used for both directions.
 	/// </summary>
 	[ComVisible(true)]
-	[ComInterfaceType(ComInterfaceType.InterfaceIsDual)]
+	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
 	[Guid("ED10CF68-8E86-45A8-867B-AB2C5DEF0D23")]
 	public interface IGetPutSum
 	{

@@ -6,7 +6,7 @@ namespace kkm.plugin.Bills
 	/// Sale or return receipt passed over COM; the Guid must stay fixed.
 	/// </summary>
 	[ComVisible(true)]
-	[ComInterfaceType(ComInterfaceType.InterfaceIsDual)]
+	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
 	[Guid("9E5B642E-A74E-4550-B292-440492EB40BB")]
 	public interface ISaleBill
 	{

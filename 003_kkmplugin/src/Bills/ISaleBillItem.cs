@@ -6,7 +6,7 @@ namespace kkm.plugin.Bills
 	/// One receipt position; Divisor scales the integer Qtty.
 	/// </summary>
 	[ComVisible(true)]
-	[ComInterfaceType(ComInterfaceType.InterfaceIsDual)]
+	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
 	[Guid("40FFCFDA-6A5E-4C17-A61B-C20BFFCFF1F9")]
 	public interface ISaleBillItem
 	{

@@ -6,7 +6,7 @@ namespace kkm.plugin.Bills
 	/// Free-form slip printed line by line.
 	/// </summary>
 	[ComVisible(true)]
-	[ComInterfaceType(ComInterfaceType.InterfaceIsDual)]
+	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
 	[Guid("4BAABF6E-A52A-484B-B96C-1BB6601EF88E")]
 	public interface ISlip
 	{

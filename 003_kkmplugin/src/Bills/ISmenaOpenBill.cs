@@ -6,7 +6,7 @@ namespace kkm.plugin.Bills
 	/// Shift opening document with the opening cash amount.
 	/// </summary>
 	[ComVisible(true)]
-	[ComInterfaceType(ComInterfaceType.InterfaceIsDual)]
+	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
 	[Guid("4BE487E7-75B1-495B-BD37-5C2BBD383EB3")]
 	public interface ISmenaOpenBill
 	{

@@ -6,7 +6,7 @@ namespace kkm.plugin.Bills
 	/// Shift interim report; AddItem accumulates totals per bill type and payment method.
 	/// </summary>
 	[ComVisible(true)]
-	[ComInterfaceType(ComInterfaceType.InterfaceIsDual)]
+	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
 	[Guid("3DE592DC-C0A3-468E-9723-0E5EACDAC8EF")]
 	public interface IXReport
 	{

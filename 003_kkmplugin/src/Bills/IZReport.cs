@@ -8,7 +8,7 @@ namespace kkm.plugin.Bills
 	/// Shift closing report with counts and sums per operation type.
 	/// </summary>
 	[ComVisible(true)]
-	[ComInterfaceType(ComInterfaceType.InterfaceIsDual)]
+	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
 	[Guid("1B2D226A-DE5E-4C7F-9254-E7FDC1CDBC1C")]
 	public interface IZReport
 	{

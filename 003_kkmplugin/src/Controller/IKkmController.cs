@@ -9,7 +9,7 @@ namespace kkm.plugin.Controller
 	/// document.
 	/// </summary>
 	[ComVisible(true)]
-	[ComInterfaceType(ComInterfaceType.InterfaceIsDual)]
+	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
 	[Guid("03B3E4E4-9E3F-471E-96AA-6364CA7CE05E")]
 	public interface IKkmController
 	{

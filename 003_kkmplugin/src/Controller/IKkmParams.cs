@@ -6,7 +6,7 @@ namespace kkm.plugin.Controller
 	/// Device parameters read from the connected register, exposed over COM.
 	/// </summary>
 	[ComVisible(true)]
-	[ComInterfaceType(ComInterfaceType.InterfaceIsDual)]
+	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
 	[Guid("60725293-72F9-4EA1-A768-CD71BB657BD5")]
 	public interface IKkmParams
 	{
