@@ -6,7 +6,7 @@ namespace Tests
 {
 	/// <summary>
 	/// Answers the dialogs a call opens: before the call, a timer hands each new open form to the
-	/// answer, in the order they open.
+	/// answer, in the order they open, and closes any form beyond them.
 	/// </summary>
 	public static class Dialogs
 	{
@@ -18,9 +18,10 @@ namespace Tests
 			timer.Tick += (s, e) =>
 			{
 				var form = Application.OpenForms.Cast<Form>().ToList().LastOrDefault(f => f.Visible);
-				if (form == null || form == last || next >= answers.Length) return;
+				if (form == null || form == last) return;
 				last = form;
-				answers[next++](form);
+				if (next < answers.Length) answers[next++](form);
+				else form.Close();
 			};
 			timer.Start();
 			try { return call(); }
