@@ -100,8 +100,18 @@ namespace Tests
 		[Fact]
 		public void UnmappedVatRateFails()
 		{
-			Assert.Throws<KeyNotFoundException>(() => Paper(() => _kkm.Sale(Bill(20))));
+			Assert.Throws<KeyNotFoundException>(() => Paper(() => _kkm.Sale(Bill(15))));
 			Assert.Equal(0, State.CheckNumber);
+		}
+
+		[Fact]
+		public void Vat20RegistersInTheTaxRegisterOf18()
+		{
+			var bill = Bill(18);
+			bill.AddItem("Йод", 1, 1, 55, 0, 0, 0).Nds = 20;
+			var paper = Paper(() => _kkm.Sale(bill));
+			Assert.Contains("Аспирин отд.1 НДС3", paper);
+			Assert.Contains("Йод отд.1 НДС3", paper);
 		}
 
 		[Fact]
@@ -199,6 +209,14 @@ namespace Tests
 				Assert.All(paper, l => Assert.Equal(width, l.Length));
 				Assert.Contains(paper, l => l.EndsWith(" 50.00") || l.EndsWith(" 14.00") || l.EndsWith(" 3"));
 			}
+		}
+
+		[Fact]
+		public void CopyNamesItsDocumentsCashierElseTheOneSet()
+		{
+			_kkm.SetCashierName("Иванова", "7701");
+			Assert.Contains("Кассир: Петрова", Paper(() => _kkm.SmenaCloseCopy(1, "Петрова")).Select(l => l.TrimEnd()));
+			Assert.Contains("Кассир: Иванова", Paper(() => _kkm.SmenaCloseCopy(1, "")).Select(l => l.TrimEnd()));
 		}
 
 		[Fact]

@@ -127,7 +127,7 @@ namespace kkm.plugin.example
 					kkm.SmenaOpenCopy(new SmenaOpenBill { Summa = sum, SmenaId = kkm.GetKkmState(null).TotalSmena });
 					break;
 				case "copy-close":
-					kkm.SmenaCloseCopy((int) sum, "");
+					kkm.SmenaCloseCopy((int) sum, args.Length > 1 ? args[1] : "");
 					break;
 				default:
 					Console.WriteLine("Неизвестная команда: " + command);

@@ -89,7 +89,7 @@ namespace kkm.plugin.Controller
 		public void XReport(IXReport bill)
 		{
 			_model.Report(false);
-			var lines = Header("X-ОТЧЕТ", false);
+			var lines = Header("X-ОТЧЕТ", false, bill.UserName);
 			lines.Add(Value("Смена", bill.UserSmenaId));
 			lines.Add(Value("На начало смены", bill.OpenSum));
 			lines.Add(Value("Внесено", bill.PutSum));
@@ -101,7 +101,7 @@ namespace kkm.plugin.Controller
 
 		public void ZReport(IZReport zReport)
 		{
-			var lines = Header("ЗАКРЫТИЕ СМЕНЫ", false);
+			var lines = Header("ЗАКРЫТИЕ СМЕНЫ", false, zReport.UserName);
 			lines.Add(Value("Смена", zReport.SmenaId));
 			lines.Add(Value($"Внесений {zReport.PutSumCount}", zReport.PutSum));
 			lines.Add(Value($"Выплат {zReport.GetSumCount}", zReport.GetSum));
@@ -134,24 +134,24 @@ namespace kkm.plugin.Controller
 
 		public void PutSumCopy(IGetPutSum getPutSum)
 		{
-			_model.PrintLines(SumDocument("ВНЕСЕНИЕ", getPutSum.Sum));
+			_model.PrintLines(SumDocument("ВНЕСЕНИЕ", getPutSum.Sum, getPutSum.UserName));
 		}
 
 		public void GetSumCopy(IGetPutSum getPutSum)
 		{
-			_model.PrintLines(SumDocument("ВЫПЛАТА", getPutSum.Sum));
+			_model.PrintLines(SumDocument("ВЫПЛАТА", getPutSum.Sum, getPutSum.UserName));
 		}
 
 		public void SmenaOpenCopy(ISmenaOpenBill smenaOpenBill)
 		{
-			var lines = SumDocument("ОТКРЫТИЕ СМЕНЫ", smenaOpenBill.Summa);
+			var lines = SumDocument("ОТКРЫТИЕ СМЕНЫ", smenaOpenBill.Summa, smenaOpenBill.UserName);
 			lines.Insert(lines.Count - 1, Value("Смена", smenaOpenBill.SmenaId));
 			_model.PrintLines(lines);
 		}
 
 		public void SmenaCloseCopy(int billSmenaN, string userName)
 		{
-			var lines = Header("ЗАКРЫТИЕ СМЕНЫ", true);
+			var lines = Header("ЗАКРЫТИЕ СМЕНЫ", true, userName);
 			lines.Add(Value("Смена", billSmenaN));
 			_model.PrintLines(lines);
 		}
@@ -159,16 +159,17 @@ namespace kkm.plugin.Controller
 		private BillPrintFormatLine Format => new BillPrintFormatLine { WidthInChar = _model.Option.WidthInChar };
 
 		/// <summary>
-		/// A centred title (after "КОПИЯ" on a copy), the date and the cashier, then a rule.
+		/// A centred title (after "КОПИЯ" on a copy), the date and the document's cashier (else the one
+		/// set by SetCashierName), then a rule.
 		/// </summary>
-		private List<LineStyle> Header(string title, bool isCopy)
+		private List<LineStyle> Header(string title, bool isCopy, string userName)
 		{
 			var lines = new List<LineStyle>();
 			if (isCopy)
 				lines.Add(new LineStyle("КОПИЯ", AlignmentEnum.Center, Format));
 			lines.Add(new LineStyle(title, AlignmentEnum.Center, Format));
 			lines.Add(new LineStyle(new TextStyle(DateTime.Now, AlignmentEnum.Left, Format.WidthInChar), null));
-			lines.Add(new LineStyle($"Кассир: {_model.CashierName}", Format));
+			lines.Add(new LineStyle($"Кассир: {(string.IsNullOrEmpty(userName) ? _model.CashierName : userName)}", Format));
 			lines.Add(new LineStyle('-', Format));
 			return lines;
 		}
@@ -183,9 +184,9 @@ namespace kkm.plugin.Controller
 			return new LineStyle(label.Length > room ? label.Substring(0, room) : label, text, Format);
 		}
 
-		private List<LineStyle> SumDocument(string title, double sum)
+		private List<LineStyle> SumDocument(string title, double sum, string userName)
 		{
-			var lines = Header(title, true);
+			var lines = Header(title, true, userName);
 			lines.Add(Value("Сумма", sum));
 			return lines;
 		}
@@ -195,7 +196,7 @@ namespace kkm.plugin.Controller
 		/// </summary>
 		private List<LineStyle> BillDocument(string title, bool isCopy, SaleBill bill)
 		{
-			var lines = Header(title, isCopy);
+			var lines = Header(title, isCopy, bill.UserName);
 			double total = 0;
 			foreach (var item in bill.Items)
 			{

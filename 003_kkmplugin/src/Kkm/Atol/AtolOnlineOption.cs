@@ -57,9 +57,12 @@ namespace kkm.plugin.Kkm.Atol
                 IsFiskMode = Driver.Fiscal
             };
         }
+        /// <summary>
+        /// Since 1 January 2019 registers charge 20% in the tax register that charged 18%.
+        /// </summary>
         protected override void LoadNds()
         {
-
+            Vat.Add(VatEnum.Vat20, Vat.GetVatId((int) VatEnum.Vat18));
         }
 
         public override void ReadDataFromPrinter()
