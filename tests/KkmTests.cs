@@ -115,6 +115,14 @@ namespace Tests
 		}
 
 		[Fact]
+		public void VmnGoodsRegisterWithoutVat()
+		{
+			var bill = Bill(15);
+			bill.IsVmn = true;
+			Assert.Contains("Аспирин отд.1 НДС4", Paper(() => _kkm.Sale(bill)));
+		}
+
+		[Fact]
 		public void DepartmentAbove16PrintsIn16()
 		{
 			Assert.Contains(Paper(() => _kkm.Sale(Bill(0, 20))), l => l.Contains("отд.16"));
@@ -223,6 +231,14 @@ namespace Tests
 		public void CentredTitleWithOddSpaceIsExactlyTheWidth()
 		{
 			Assert.Equal("   abc    ", LineTrasformation.ToCenter("abc", 10));
+		}
+
+		[Fact]
+		public void WrappedTextKeepsEveryCharacter()
+		{
+			Assert.Equal(new[] { "abc def" }, new TextStyle("abc def").MultiLine);
+			Assert.Equal(new[] { "Aspirin_fo", "rte       " }, new TextStyle("Aspirin_forte", AlignmentEnum.Left, 10).MultiLine);
+			Assert.Equal(new[] { "Аспирин форте  ", "100.00         " }, new LabelValueTextStyle("Аспирин форте", "100.00", 15).MultiLine);
 		}
 	}
 }

@@ -62,9 +62,10 @@ namespace kkm.plugin.Abstract
 		private List<string> GetStrings(string line)
 		{
 			// Takes up to WidthInChar characters ending at whitespace or end of text; with width
-			// 10, "aaa bbb ccc" gives "aaa bbb" and "ccc". A word longer than the width is split
-			// at an arbitrary point, and WidthInChar 0 makes the pattern invalid.
-			var regex = new Regex($@"(.{{1,{WidthInChar}}})(?:\s|$)");
+			// 10, "aaa bbb ccc" gives "aaa bbb" and "ccc". A word longer than the width is cut at
+			// the width, and WidthInChar 0 leaves each line whole.
+			var max = WidthInChar > 0 ? WidthInChar.ToString() : string.Empty;
+			var regex = new Regex($@"(?<line>.{{1,{max}}})(?:\s|$)|(?<line>.{{1,{max}}})");
 
 			var matches = regex.Matches(line);
 			var result = new List<string>();
@@ -138,9 +139,10 @@ namespace kkm.plugin.Abstract
 			get
 			{
 				// Fills the gap so label plus value exactly span the width: width 20, label 5,
-				// value 6 gives 9 spaces. A negative gap throws when label and value together
-				// exceed the width.
-				var center = string.Empty.PadLeft(WidthInChar - _label.Length - _value.Length, ' ');
+				// value 6 gives 9 spaces. When they together exceed the width one space parts them
+				// and MultiLine wraps the line.
+				var gap = WidthInChar - _label.Length - _value.Length;
+				var center = string.Empty.PadLeft(gap < 0 ? 1 : gap, ' ');
 				var result = _label + center + _value;
 				return result;
 			}

@@ -54,7 +54,7 @@ namespace kkm.plugin.Kkm.Atol
                     Driver.DiscountValue = Convert.ToDouble(item.DiscSum);// Сумма
                 }
  
-                Driver.TaxTypeNumber = Model.Option.Vat.GetVatId((decimal)item.Nds);
+                Driver.TaxTypeNumber = Model.Option.Vat.GetVatId((decimal)item.Nds, Bill.IsVmn);
                 RegCommand(); // Выполнить продажу
                 // Checked after each line so a failure stops before the receipt is closed.
                 Model.CheckResult(); // Проверить правильно ли все выполнилось
