@@ -93,7 +93,7 @@ namespace brivarex.webapi.controller {
             var response = (GetDiscountResponse)Response;
             if (response.error_code == 0)
                 message = $@"{message} {response.description}.";
-            foreach (GetDiscountItemResponse item in ((GetDiscountResponse)Response).orders) {
+            foreach (GetDiscountItemResponse item in response.orders) {
                 if (item.error_code == 0)
                     continue;
                 if (item.error_code == 1)
