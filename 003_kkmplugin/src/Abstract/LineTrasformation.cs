@@ -17,9 +17,7 @@ namespace kkm.plugin.Abstract
 			int left = (len - line.Length) / 2;
 			int right = len - line.Length - left;
 
-			string result = "".PadRight(left, paddingChar) + line + "".PadRight(right, paddingChar);
-
-			return result;
+			return "".PadRight(left, paddingChar) + line + "".PadRight(right, paddingChar);
 		}
 
 		public static string ToCenter(string line, int len)

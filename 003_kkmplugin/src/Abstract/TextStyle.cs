@@ -143,8 +143,7 @@ namespace kkm.plugin.Abstract
 				// and MultiLine wraps the line.
 				var gap = WidthInChar - _label.Length - _value.Length;
 				var center = string.Empty.PadLeft(gap < 0 ? 1 : gap, ' ');
-				var result = _label + center + _value;
-				return result;
+				return _label + center + _value;
 			}
 		}
 	}

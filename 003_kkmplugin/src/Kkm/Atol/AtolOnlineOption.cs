@@ -28,10 +28,9 @@ namespace kkm.plugin.Kkm.Atol
         {
             // Register 24 is read for its side effect of filling RcpCharLineLength.
             Driver.RegisterNumber = 24;
-            int LeftWidth = Driver.GetRegister();
             // GetRegister returns zero on success; any other result raises the driver's
             // description and code.
-            if (LeftWidth != 0) throw new Exception(ErrorMessage);
+            if (Driver.GetRegister() != 0) throw new Exception(ErrorMessage);
             return Driver.RcpCharLineLength;
         }
 
@@ -47,7 +46,7 @@ namespace kkm.plugin.Kkm.Atol
             
             return new KkmParams
             {
-                IaModel = 7, // атол
+                IaModel = (int) KkmTypesEnum.Atol,
                 DriverVersion = Driver.Version,
                 Model = Driver.UModel,
                 SerialNumber = Driver.SerialNumber,

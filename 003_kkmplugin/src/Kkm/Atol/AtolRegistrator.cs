@@ -41,7 +41,7 @@ namespace kkm.plugin.Kkm.Atol
                 // Department numbers above 16 are clamped, e.g. DepId 20 prints in department 16.
                 Driver.Department = Bill.DepId > MaxDepatmentKod ? MaxDepatmentKod : Bill.DepId;
                 Driver.Quantity = Convert.ToDouble(item.QttyRow);
-                Driver.Price = Convert.ToDouble(item.EPrice);
+                Driver.Price = item.EPrice;
                 Driver.TextWrap = 2;
                 Driver.Name = item.MedName;
                 // Discount is reset for every line so a previous item's discount is never carried
@@ -51,7 +51,7 @@ namespace kkm.plugin.Kkm.Atol
                 if (item.DiscSum > 0)
                 {
                     Driver.DiscountType = 0; // Тип Скидка
-                    Driver.DiscountValue = Convert.ToDouble(item.DiscSum);// Сумма
+                    Driver.DiscountValue = item.DiscSum;// Сумма
                 }
  
                 Driver.TaxTypeNumber = Model.Option.Vat.GetVatId((decimal)item.Nds, Bill.IsVmn);
